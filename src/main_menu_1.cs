@@ -92,6 +92,8 @@ public class main_menu_1 : MonoBehaviour {
 		} else {
 			print ("main_menu env_obj is missing");
 		}
+		// The buttons' own colour, taken before any click marks one black.
+		default_color = settings_music_btn [0].GetComponent<Image> ().color;
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		// Refreshes every show_values text after the stored values are loaded.
@@ -217,12 +219,6 @@ public class main_menu_1 : MonoBehaviour {
 
     public void music_clicked(GameObject button_clicked)
     {
-		// The btn_color key persists, so the colour is read from a clicked button only while that
-		// key has never been saved.
-		if (!PlayerPrefs.HasKey ("btn_color")) {
-			default_color = button_clicked.GetComponent<Image> ().color;
-			PlayerPrefs.SetInt ("btn_color", 1);
-		}
 		// Both buttons are reset and the clicked one is then marked black in either branch.
 		settings_music_btn [0].GetComponent<Image> ().color = default_color;
 		settings_music_btn [1].GetComponent<Image> ().color= default_color;
@@ -245,10 +241,6 @@ public class main_menu_1 : MonoBehaviour {
 	}
 
 	public void sound_clicked(GameObject sound_btnClicked){
-		if (!PlayerPrefs.HasKey ("btn_color")) {
-			default_color = sound_btnClicked.GetComponent<Image> ().color;
-			PlayerPrefs.SetInt ("btn_color", 1);
-		}
 		settings_sound_btn [0].GetComponent<Image> ().color = default_color;
 		settings_sound_btn [1].GetComponent<Image> ().color= default_color;
         if (!isSoundMute)
@@ -271,6 +263,7 @@ public class main_menu_1 : MonoBehaviour {
 	#endregion
 	public void coins_add_pressed(){
 		not_enough_panel.SetActive (true);
+		not_enough_panel.GetComponent<nec_selection> ().set_prev_panel (main_menu_panel);
 	}
 	public void show_ads(){
 		if (ads_obj != null) {

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class click_sound : MonoBehaviour {
+	void Click () {
+		if (!GameManager1.isSoundMute) {
+			GetComponent<AudioSource> ().Play ();
+		}
+	}
+}
