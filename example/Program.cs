@@ -25,8 +25,9 @@ public static class Program {
 				before.Clear ();
 				seen = new HashSet<GameObject> (Scenes.named.Values);
 			}
-			List<GameObject> appeared = Active ().Except (before).ToList ();
-			List<GameObject> gone = before.Except (Active ()).ToList ();
+			HashSet<GameObject> after = Active ();
+			List<GameObject> appeared = after.Except (before).ToList ();
+			List<GameObject> gone = before.Except (after).ToList ();
 			Report ("showed", appeared.Where (seen.Contains));
 			Report ("created", appeared.Where (o => !seen.Contains (o)));
 			Report ("hid", gone.Where (o => o != null));
