@@ -37,7 +37,6 @@ public class main_menu_1 : MonoBehaviour {
 	void Start () {
 		banner_panel.SetActive (true);
 		banner_panel.SendMessage ("screen_change",SendMessageOptions.DontRequireReceiver);
-		PlayerPrefs.SetInt ("yes_no_rate_us", 1);
 		// The first_time key is missing only on the very first run, which opens the language panel
 		// instead of the menu.
 		if(!PlayerPrefs.HasKey("first_time")){

@@ -99,13 +99,14 @@ public class MenuTests : SceneTest {
 		Scenes.MainMenu ();
 		Press ("exit");
 		Assert.Contains ("start_ad", log.ToString ());
-		Assert.True (Shown ("rate_us_panel"));
-		PlayerPrefs.SetInt ("yes_no_rate_us", -1);
-		Press ("exit");
 		Assert.True (Shown ("want_to_rate"));
 		Assert.False (Shown ("share_panel"));
 		Press ("exit");
 		Assert.True (Shown ("share_panel"));
+		Press ("yes_or_no", 1);
+		Scenes.MainMenu ();
+		Press ("exit");
+		Assert.True (Shown ("rate_us_panel"));
 		Scenes.MainMenu ();
 		Press ("rate_us_btn_pressed");
 		Assert.Contains ("OpenURL " + links.rate_us_link, log.ToString ());
@@ -122,8 +123,9 @@ public class MenuTests : SceneTest {
 	public void The_rate_answer_1_opens_the_popup_0_quits_and_any_other_does_nothing () {
 		Scenes.MainMenu ();
 		Press ("yes_or_no", 7);
-		Assert.Equal (1, PlayerPrefs.GetInt ("yes_no_rate_us"));
+		Assert.Equal (-1, PlayerPrefs.GetInt ("yes_no_rate_us"));
 		Press ("yes_or_no", 0);
+		Scenes.MainMenu ();
 		Assert.Equal (0, PlayerPrefs.GetInt ("yes_no_rate_us"));
 		Assert.Contains ("Quit", log.ToString ());
 		Assert.False (Shown ("rate_us_panel"));
