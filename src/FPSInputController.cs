@@ -23,8 +23,8 @@ public class FPSInputController : MonoBehaviour
 		Screen.lockCursor = false;
 		gui_script = GameObject.FindGameObjectWithTag ("ingamegui").GetComponent<InGameGUI>();
 		store_script = GameObject.FindGameObjectWithTag ("ingamegui").GetComponent<store>();
-		rx = (float)Screen.width / native_width; 
-		ry = (float)Screen.height / native_height; 
+		rx = Screen.width / native_width; 
+		ry = Screen.height / native_height; 
 
 	}
 
