@@ -130,12 +130,12 @@ public class main_menu_1 : MonoBehaviour {
 	/// 1 stores the choice and opens the rating popup. 0 stores it and quits. Any other value does
 	/// nothing.
 	/// </summary>
-	public void yes_or_no(int temp){
-		if (temp == 1) {
+	public void yes_or_no(int answer){
+		if (answer == 1) {
 			want_to_rate.SetActive (false);
 			PlayerPrefs.SetInt ("yes_no_rate_us", 1);
 			show_pop_up ();
-		} else if (temp == 0) {
+		} else if (answer == 0) {
 			want_to_rate.SetActive (false);
 			PlayerPrefs.SetInt ("yes_no_rate_us", 0);
 
